@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class HazardTrigger : MonoBehaviour {
+	public GameManager2 game;
+	public Material mMaterial;
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	/// <summary>
+	/// Fires every physics step while the Player stays inside, queuing another delayed failed call
+	/// each time.
+	/// </summary>
+	void OnTriggerStay(Collider col){
+	
+		if (col.gameObject.tag == "Player"){
+			Handheld.Vibrate();	
+			GetComponent<MeshRenderer>().material = mMaterial;	
+			Invoke ("failed", 1.0f);
+		}
+	}
+	void failed (){
+				game.levelFailed();
+	}
+}
