@@ -3,6 +3,7 @@ using UnityEngine;
 public partial class treficcar : MonoBehaviour
 {
 	public float sped;
+	public Vector3 whichposition;
 	public bool iftire;
 	// Use this for initialization
 	void Start()

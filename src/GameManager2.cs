@@ -1,0 +1,1 @@
+public class GameManager2 : GameManager { }

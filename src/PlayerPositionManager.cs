@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerPositionManager : MonoBehaviour
+{
+	public static int currentLevel;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class QuateNex : MonoBehaviour
+{
+	public string[] levelObjectives;
+}
