@@ -14,15 +14,16 @@ public class HazardTrigger : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Fires every physics step while the Player stays inside, queuing another delayed failed call
-	/// each time.
+	/// Fires every physics step while the Player stays inside, queuing a delayed failed call unless
+	/// one is already pending.
 	/// </summary>
 	void OnTriggerStay(Collider col){
 	
 		if (col.gameObject.tag == "Player"){
 			Handheld.Vibrate();	
 			GetComponent<MeshRenderer>().material = mMaterial;	
-			Invoke ("failed", 1.0f);
+			if (!IsInvoking ("failed"))
+				Invoke ("failed", 1.0f);
 		}
 	}
 	void failed (){

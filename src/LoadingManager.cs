@@ -48,9 +48,10 @@ public class LoadingManager : MonoBehaviour
         // before any Update.
         loadingSlider.value = asyncOper.progress;
         if (asyncOper.progress > 0.8f)
+        {
             AlmostReady();
-
-        ActivateScene();
+            ActivateScene();
+        }
 
 
     }

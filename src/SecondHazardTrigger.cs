@@ -20,7 +20,8 @@ public class SecondHazardTrigger : MonoBehaviour {
 			GetComponent<MeshRenderer>().material = mMaterial;	
 			// Invoke finds failed by its name string, so renaming that method stops the level
 			// failing.
-			Invoke ("failed", 1.0f);
+			if (!IsInvoking ("failed"))
+				Invoke ("failed", 1.0f);
 		}
 	}
 	void failed (){
