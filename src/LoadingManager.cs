@@ -10,7 +10,6 @@ public class LoadingManager : MonoBehaviour
     public string LevelName;
     public Slider loadingSlider;
     AsyncOperation asyncOper;
-    float num;
 
     private void Start()
     {
