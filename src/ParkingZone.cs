@@ -30,7 +30,7 @@ public class ParkingZone : MonoBehaviour
         
         // Vector3.Angle returns 0 to 180, so above 176 means the vehicle faces within 4 degrees of
         // opposite this spot's forward.
-        if (distance < (2) && angle > (176))
+        if (distance < 2 && angle > 176)
         {
             player.GetComponent<Rigidbody>().isKinematic = true;
             lodng.SetActive(true);
